@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using System;
+using System.Linq;
+
+public class ReadingWordLoader : MonoBehaviour {
+	/*
+	 * Varible declarations
+	 */
+	//GameObject variables
+	public GameObject readingWordPrefab;
+	//String variables
+	private string categoryName;
+	//List variables
+	public List<ReadingWord> mWords = new List<ReadingWord>();
+	/*
+	 * End of varible declarations
+	 */
+	/*
+	 * Method : Awake()
+	 * ---------------------------------------------------------------
+	 * Reads the images in the selected category, then creates the
+	 * ReadingWord objects and adds them to the list.
+	 *  
+	 *  returns void
+	 * ---------------------------------------------------------------
+	 * */
+	private void Awake (){
+		categoryName = CategoryLoader.SelectedCategoryName;
+		Sprite[] sprite = Resources.LoadAll<Sprite>(categoryName);
+		foreach(Sprite form in sprite){
+			if(!form.name.Equals(categoryName)){
+				if(!form.name.Any(char.IsDigit)){
+					GameObject go = Instantiate(readingWordPrefab,this.gameObject.transform) as GameObject;
+					ReadingWord word = go.GetComponent<ReadingWord>();
+					word.Initilize(form.name,form);
+					mWords.Add(word);
+				}else{
+					foreach(ReadingWord word in mWords){
+						if(form.name.Contains(word.name) && form.name.ToCharArray().Length-1 == word.name.ToCharArray().Length){
+							word.wordPic = form;
+						}else
+							if(form.name.Contains(word.name) && form.name.ToCharArray().Length-2 == word.name.ToCharArray().Length){
+							word.bigpic = form;					
+						}
+					}
+				}
+			}
+		}
+	}
+	/* 
+	 * Method : PopSingleWord()
+	 * ---------------------------------------------------------------
+	 * Returns a random ReadingWord from the list and removes it from
+	 * the list.
+	 *  
+	 * returns ReadingWord
+	 * ---------------------------------------------------------------
+	 * */
+	public ReadingWord PopSingleWord(){
+		if(mWords.Count > 0){
+			int num = UnityEngine.Random.Range(0,mWords.Count);
+			ReadingWord temp = mWords[num];
+			mWords.Remove(temp);
+			return temp;
+		}
+		return null;
+	}
+}

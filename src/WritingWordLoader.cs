@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using System;
+using System.Linq;
+using System.Text;
+
+public class WritingWordLoader : MonoBehaviour {
+	/*
+	 * Varible declarations
+	 */
+	//GameObject variables
+	public GameObject WritingWordPrefab;
+	public GameObject characterPrefab;
+	//String variables
+	[SerializeField]
+	private string categoryName;
+	//List variables
+	public List<WritingWord> mWords = new List<WritingWord>();
+	/*
+	 * End of varible declarations
+	 */
+	/*
+	 * Method : Awake()
+	 * ---------------------------------------------------------------
+	 * Reads the names of the images in the selected category, then
+	 * creates the WritingWord objects and adds them to the list.
+	 *  
+	 *  returns void
+	 * ---------------------------------------------------------------
+	 * */
+	private void Awake (){
+		categoryName = CategoryLoader.SelectedCategoryName;
+		// Read Images From Resources folder
+		Sprite[] sprite = Resources.LoadAll<Sprite>(categoryName); // load all sprites of the category from resources
+		foreach(Sprite form in sprite){
+			if(!form.name.Equals(categoryName)){
+				if(!form.name.Any(char.IsDigit)){
+					GameObject go = Instantiate(WritingWordPrefab,this.gameObject.transform) as GameObject;
+					WritingWord word = go.GetComponent<WritingWord>();
+					StringBuilder sb = new StringBuilder(categoryName);
+					sb.Append("/");
+					sb.Append(form.name);
+					AudioClip audioClip = Resources.Load<AudioClip>(sb.ToString()); //loading audio of selected word
+					StringBuilder sb1 = new StringBuilder(categoryName);
+					sb1.Append("/");
+					sb1.Append(form.name);
+					sb1.Append("22");
+					Sprite sprite1 = Resources.Load<Sprite>(sb1.ToString());
+					word.Initilize(form.name,sprite1,characterPrefab,audioClip);
+					mWords.Add(word);
+				}
+			}
+		}
+	}
+	/* 
+	 * Method : PopSingleWord()
+	 * ---------------------------------------------------------------
+	 * Returns a random WritingWord from the list and removes it from
+	 * the list.
+	 *  
+	 * returns WritingWord
+	 * ---------------------------------------------------------------
+	 * */
+	public WritingWord PopSingleWord(){
+		if(mWords.Count > 0){
+			int num = UnityEngine.Random.Range(0,mWords.Count);
+			WritingWord temp = mWords[num];
+			mWords.Remove(temp);
+			return temp;
+		}
+		return null;
+	}
+}

@@ -1,0 +1,6 @@
+public enum characterSituationInWord
+{
+    firstChar,
+    middleChar,
+    lastChar
+}
