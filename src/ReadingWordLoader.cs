@@ -34,7 +34,7 @@ public class ReadingWordLoader : MonoBehaviour {
 				if(!form.name.Any(char.IsDigit)){
 					GameObject go = Instantiate(readingWordPrefab,this.gameObject.transform) as GameObject;
 					ReadingWord word = go.GetComponent<ReadingWord>();
-					word.Initilize(form.name,form);
+					word.Initilize(form.name,form,null,null);
 					mWords.Add(word);
 				}else{
 					foreach(ReadingWord word in mWords){

@@ -224,7 +224,7 @@ public class alphabetWritingManager : MonoBehaviour {
             {
                 wrongAnswer = false;
             }
-                int randomNumber = UnityEngine.Random.Range(0, alphabetWritingbtList.Count);
+                int randomNumber = wrongAnswer && lastcharSelectedPosition < alphabetWritingbtList.Count && alphabetWritingbtList[lastcharSelectedPosition].name == soundNamePlayed ? lastcharSelectedPosition : UnityEngine.Random.Range(0, alphabetWritingbtList.Count);
                 
                 Debug.Log("Random Sound Number In List : " + randomNumber);
 
