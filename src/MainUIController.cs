@@ -62,6 +62,14 @@ public class MainUIController : MonoBehaviour
         showCategories(false);
     }
 
+    // From a category's game back to the categories of its genre.
+    public static void backToCategories()
+    {
+        AudioManager.stopAllOneShotSounds();
+        backToCatgury = true;
+        SceneManager.LoadScene("Main");
+    }
+
     public static void LogStartLevelToAnalytics(string genre, string level)
     {
         // The analytics service can't be had here: its plain stand-in is this line.

@@ -47,14 +47,7 @@ public class ReadingManager : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            backBtn();
+            MainUIController.backToCategories();
         }
-    }
-
-    public void backBtn()
-    {
-        AudioManager.stopAllOneShotSounds();
-        MainUIController.backToCatgury = true;
-        SceneManager.LoadScene("Main");
     }
 }

@@ -51,14 +51,7 @@ public class WritingManager : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            backBtn();
+            MainUIController.backToCategories();
         }
-    }
-
-    public void backBtn()
-    {
-        AudioManager.stopAllOneShotSounds();
-        MainUIController.backToCatgury = true;
-        SceneManager.LoadScene("Main");
     }
 }

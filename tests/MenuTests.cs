@@ -35,8 +35,9 @@ public class MenuTests : PlayerTest
     {
         Start("wait 2", "click Writing", "click Alphabet");
         Assert.Equal("AlphabetWriting", Scene);
-        Play("back");
-        Assert.Contains("1. Categories", Play("show"));
+        string output = Play("back", "show");
+        Assert.Contains("1. Categories", output);
+        Assert.DoesNotContain("♪ BackGroundMusic", output);
         Play("click Back", "click Reading", "click Alphabet");
         Assert.Equal("AlphabetReading", Scene);
     }

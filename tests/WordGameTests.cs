@@ -39,6 +39,15 @@ public class WordGameTests : PlayerTest
         }
     }
 
+    [Fact]
+    public void BackAndTheBackKeyLeaveAGameForItsCategories()
+    {
+        OpenCategory("Reading", "fruit");
+        Assert.Contains("1. Categories", Play("click Back", "show"));
+        OpenCategory("Writing", "fruit");
+        Assert.Contains("1. Categories", Play("back", "show"));
+    }
+
     static string[] Names(string parent)
     {
         Transform t = Find(parent).transform;

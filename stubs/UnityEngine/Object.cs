@@ -19,7 +19,7 @@ namespace UnityEngine
         // As in Unity, a destroyed object equals null.
         public static bool operator ==(Object a, Object b)
         {
-            return ReferenceEquals(a, b) || (a is null || a.destroyed) && (b is null || b.destroyed);
+            return ReferenceEquals(a, b) || a is null && b.destroyed || b is null && a.destroyed;
         }
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public override bool Equals(object other) { return ReferenceEquals(this, other); }
