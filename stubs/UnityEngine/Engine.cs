@@ -24,7 +24,7 @@ namespace UnityEngine
 
         public static void PressKey(KeyCode key) { pressedKey = key; }
 
-        // Every object of the scene, parents before their children, in the order they were made.
+        // The scene's top objects, in the order they were made.
         public static IEnumerable<GameObject> Roots => objects.Where(o => o.transform.parent == null).ToList();
 
         // Takes an object out of the scene, as a prefab asset that only Instantiate copies.

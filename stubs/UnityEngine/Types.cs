@@ -27,7 +27,6 @@ namespace UnityEngine
         public static Color yellow => new Color(1, 0.92f, 0.016f);
         public override string ToString()
         {
-            if (Equals(white)) return "white";
             if (Equals(gray)) return "grey";
             if (Equals(yellow)) return "yellow";
             return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")";
@@ -41,8 +40,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random random = new System.Random();
-        public static void InitState(int seed) { random = new System.Random(seed); }
+        static readonly System.Random random = new System.Random();
         public static int Range(int min, int max) { return random.Next(min, max); }
         public static int RandomRange(int min, int max) { return Range(min, max); }
     }
