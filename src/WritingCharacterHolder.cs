@@ -55,6 +55,7 @@ public class WritingCharacterHolder : MonoBehaviour {
                 else
                 {
                     Debug.Log(" Space Char Detected...");
+                    characters.RemoveAt(i);
                 }
             }
 			ClearCharacters();

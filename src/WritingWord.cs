@@ -100,7 +100,7 @@ public class WritingWord : MonoBehaviour
 				}
 				else if (index.Equals (characterSituationInWord.lastChar))
 				{
-					if (characterPointer.getCharacterConnectableStatus(characterss [i - 1].ToString ()))
+					if (i > 0 && characterPointer.getCharacterConnectableStatus(characterss [i - 1].ToString ()))
 					{
 						StringBuilder nameBuilders = new StringBuilder (characterss [i].ToString ());
 						nameBuilders.Append ("4");

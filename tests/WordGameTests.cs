@@ -88,6 +88,7 @@ public class WordGameTests : PlayerTest
     [InlineData("انار", "ا3 ن ا2 ر5")]
     [InlineData("انار سبز", "ا ن ا2 ر5 س ب2 ز4")]
     [InlineData("سیب سبز", "س ی2 ب4 س ب2 ز4")]
+    [InlineData("ب", "ب5")]
     public void LettersTakeTheFormOfTheirPlaceInTheWord(string name, string forms)
     {
         Start("wait 2");
