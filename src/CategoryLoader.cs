@@ -60,10 +60,10 @@ public class CategoryLoader : MonoBehaviour {
     }
     private void Update()
     {
-        if (MainUIController.genderSelectBtnClicked)
+        if (MainUIController.genreSelectBtnClicked)
         {
             setCatEnable();
-            MainUIController.genderSelectBtnClicked = false;
+            MainUIController.genreSelectBtnClicked = false;
         }
     }
 	public void LoadLevel(string category){

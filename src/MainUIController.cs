@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 public class MainUIController : MonoBehaviour
 {
     public static string SelectedGenreName = "Reading";
-    public static bool genderSelectBtnClicked = false;
+    public static bool genreSelectBtnClicked = false;
     public static bool backToCatgury = false;
     public static int IsMusicPlaying = 0;     // 0 not known yet, 1 on, 2 off
 
@@ -43,7 +43,7 @@ public class MainUIController : MonoBehaviour
     public void selectGenre(string genreName)
     {
         SelectedGenreName = genreName;
-        genderSelectBtnClicked = true;
+        genreSelectBtnClicked = true;
         showCategories(true);
     }
 
