@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The alphabet levels and the music button (issue 5).
+// The alphabet levels and the music button.
 public class AlphabetTests : PlayerTest
 {
     const string letters = "ابپتثجچحخدذرزژسشصضطظعغفقکگلمنوهی";

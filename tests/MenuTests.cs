@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The start, the main menu and the gift page (issue 4).
+// The start, the main menu and the gift page.
 public class MenuTests : PlayerTest
 {
     [Fact]

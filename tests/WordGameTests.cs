@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The reading and the writing game of a category (issues 6 and 7).
+// The reading and the writing game of a category.
 public class WordGameTests : PlayerTest
 {
     [Fact]
