@@ -16,7 +16,7 @@ public class alphabetWritingManager : MonoBehaviour {
 	private string soundNamePlayed;
 	private alphabetWritingbtn selectedBtn;
 	private float timer;
-	private float timer2;
+	private float timeSinceSoundPlayed;
 	private bool buttonIsClicked = false;
 	private bool soundIsPlaying = false;
 	private int alphabetAudioDiuration;
@@ -159,7 +159,7 @@ public class alphabetWritingManager : MonoBehaviour {
 	void Update()
 	{
 		timer += Time.deltaTime;
-		timer2 += Time.deltaTime;
+		timeSinceSoundPlayed += Time.deltaTime;
 		if (timer >= repeatDiuration+alphabetAudioDiuration)
 		{
 			Debug.Log("Timer is : " + timer);
@@ -234,11 +234,11 @@ public class alphabetWritingManager : MonoBehaviour {
             }
 
 			soundNamePlayed = alphabetWritingbtList[randomNumber].name;
-            AudioClip opq = Resources.Load("Audio/h/" + alphabetWritingbtList[randomNumber].name) as AudioClip;
-			AudioManager.playOneShotSound(opq, 1f);
-			alphabetAudioDiuration =Mathf.RoundToInt(opq.length);
+            AudioClip alphabetClip = Resources.Load("Audio/h/" + alphabetWritingbtList[randomNumber].name) as AudioClip;
+			AudioManager.playOneShotSound(alphabetClip, 1f);
+			alphabetAudioDiuration =Mathf.RoundToInt(alphabetClip.length);
             lastcharSelectedPosition = randomNumber;
-            timer2 = 0;
+            timeSinceSoundPlayed = 0;
             Debug.Log("Remaning alphabet in Query :"+alphabetWritingbtList.Count);
 			Invoke("soundIsPlayingg",alphabetAudioDiuration);
 		}
@@ -262,11 +262,11 @@ public class alphabetWritingManager : MonoBehaviour {
 		soundIsPlaying = false;
 	}
 
-    public void alphabetBtnClicked(alphabetWritingbtn bbb)
+    public void alphabetBtnClicked(alphabetWritingbtn clickedBtn)
 	{
         buttonIsClicked = true;
-        selectedBtn = bbb;
-		Debug.Log(bbb);
+        selectedBtn = clickedBtn;
+		Debug.Log(clickedBtn);
         if (!checkcatguryBtnIsLockForWriting()){
 			
 			PlayerPrefs.SetInt ("fruitW", 1);
@@ -288,7 +288,7 @@ public class alphabetWritingManager : MonoBehaviour {
         }
         else
         {
-            if (timer2 <= 4)
+            if (timeSinceSoundPlayed <= 4)
             {
                 AudioManager.playfailedsound();
                 Invoke("playRandomAlphabetSound", 1);
