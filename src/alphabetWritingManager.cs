@@ -220,10 +220,6 @@ public class alphabetWritingManager : MonoBehaviour {
 		{
 			soundIsPlaying = true;
             Debug.Log("Answer is : "+wrongAnswer);
-            if (!wrongAnswer)
-            {
-                wrongAnswer = false;
-            }
                 int randomNumber = wrongAnswer && lastcharSelectedPosition < alphabetWritingbtList.Count && alphabetWritingbtList[lastcharSelectedPosition].name == soundNamePlayed ? lastcharSelectedPosition : UnityEngine.Random.Range(0, alphabetWritingbtList.Count);
                 
                 Debug.Log("Random Sound Number In List : " + randomNumber);
@@ -306,7 +302,6 @@ public class alphabetWritingManager : MonoBehaviour {
 		for (int i = 0; i < numberOfGo; i++) {
 			Destroy (alphabetparent.transform.GetChild (i).gameObject);
 		}
-		numberOfGo=alphabetparent.transform.childCount;
 	}
 
 	public void backBtn(){
