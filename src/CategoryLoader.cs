@@ -24,7 +24,7 @@ public class CategoryLoader : MonoBehaviour {
         }
         foreach (string s in categoryNames)
         {
-            GameObject go = Instantiate(categoryPrefab, gameObject.transform) as GameObject;
+            GameObject go = Instantiate(categoryPrefab, gameObject.transform);
             Category cate = go.GetComponent<Category>();
             if (MainUIController.SelectedGenreName.Equals("Writing"))
             {

@@ -32,16 +32,16 @@ public class ReadingWordLoader : MonoBehaviour {
 		foreach(Sprite form in sprite){
 			if(!form.name.Equals(categoryName)){
 				if(!form.name.Any(char.IsDigit)){
-					GameObject go = Instantiate(readingWordPrefab,this.gameObject.transform) as GameObject;
+					GameObject go = Instantiate(readingWordPrefab,this.gameObject.transform);
 					ReadingWord word = go.GetComponent<ReadingWord>();
 					word.Initilize(form.name,form,null,null);
 					mWords.Add(word);
 				}else{
 					foreach(ReadingWord word in mWords){
-						if(form.name.Contains(word.name) && form.name.ToCharArray().Length-1 == word.name.ToCharArray().Length){
+						if(form.name.Contains(word.name) && form.name.Length-1 == word.name.Length){
 							word.wordPic = form;
 						}else
-							if(form.name.Contains(word.name) && form.name.ToCharArray().Length-2 == word.name.ToCharArray().Length){
+							if(form.name.Contains(word.name) && form.name.Length-2 == word.name.Length){
 							word.bigpic = form;					
 						}
 					}

@@ -29,7 +29,7 @@ public class WritingWord : MonoBehaviour
             }
 			if (characterss [i].ToString () != " ")
 			{
-				GameObject characterObj = Instantiate (characterPrefab, gameObject.transform) as GameObject;
+				GameObject characterObj = Instantiate (characterPrefab, gameObject.transform);
 				WritingWordCharacter character = characterObj.GetComponent<WritingWordCharacter> ();
 				characterSituationInWord index;
 				if (i == characterss.Length - 1)

@@ -36,7 +36,7 @@ public class WritingWordLoader : MonoBehaviour {
 		foreach(Sprite form in sprite){
 			if(!form.name.Equals(categoryName)){
 				if(!form.name.Any(char.IsDigit)){
-					GameObject go = Instantiate(WritingWordPrefab,this.gameObject.transform) as GameObject;
+					GameObject go = Instantiate(WritingWordPrefab,this.gameObject.transform);
 					WritingWord word = go.GetComponent<WritingWord>();
 					StringBuilder sb = new StringBuilder(categoryName);
 					sb.Append("/");

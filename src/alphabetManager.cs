@@ -148,7 +148,7 @@ public class alphabetManager : MonoBehaviour {
             {
                 GameObject alphabet = Instantiate(alphaPrefabs, alphabetparent.transform);
                 alphabet.GetComponent<RectTransform>().localScale = new Vector3(1f, 1f);
-                alphabet.GetComponent<UnityEngine.UI.Image>().sprite = item;
+                alphabet.GetComponent<Image>().sprite = item;
                 alphabet.GetComponent<alphabetBtn>().name = item.name;
                 alphabet.name = item.name;
                 alphabet.GetComponent<alphabetBtn>().clip = Resources.Load<AudioClip>("Audio/h/" + item.name);

@@ -70,7 +70,7 @@ public class alphabetWritingManager : MonoBehaviour {
 			}
 
 			if (!hasDigit) {
-				GameObject newGo = GameObject.Instantiate (alphabetWritingPrefabs, alphabetparent.transform) as GameObject;
+				GameObject newGo = GameObject.Instantiate (alphabetWritingPrefabs, alphabetparent.transform);
 				newGo.GetComponent<RectTransform> ().localScale = new Vector3 (1f, 1f);
 				newGo.GetComponent<Image> ().sprite = sprite;
 				newGo.GetComponent<alphabetWritingbtn> ().name = sprite.name;
@@ -103,7 +103,7 @@ public class alphabetWritingManager : MonoBehaviour {
 		foreach (Sprite sprite in allPic) {
 	
 			if (!sprite.name.Any (char.IsDigit)) {
-				GameObject newGo = GameObject.Instantiate (alphabetWritingPrefabs, alphabetparent.transform) as GameObject;
+				GameObject newGo = GameObject.Instantiate (alphabetWritingPrefabs, alphabetparent.transform);
 				newGo.GetComponent<RectTransform> ().localScale = new Vector3 (1f, 1f);
 				newGo.GetComponent<Image> ().sprite = sprite;
 				newGo.GetComponent<alphabetWritingbtn> ().name = sprite.name;
