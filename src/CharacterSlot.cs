@@ -41,12 +41,12 @@ public class CharacterSlot : MonoBehaviour, IDropHandler
     {
         if (characterHasBeengDropped == null)
         {
-            WritingWordCharacter me=WritingWordCharacter.itemBeingDragged.GetComponent<WritingWordCharacter>();
-            if (me.name.Equals(name))
+            WritingWordCharacter droppedCharacter=WritingWordCharacter.itemBeingDragged.GetComponent<WritingWordCharacter>();
+            if (droppedCharacter.name.Equals(name))
             {
                 empty.SetActive(false);
        
-                me.RemoveFromCharacters();
+                droppedCharacter.RemoveFromCharacters();
                 WritingWordCharacter.itemBeingDragged.transform.parent = this.gameObject.transform;
               
             }

@@ -12,7 +12,7 @@ public class ReadingWordHolder : MonoBehaviour {
 	//List variables
 	[SerializeField]
 	private List<ReadingWord> readingWords = new List<ReadingWord>();
-	private List<ReadingWord> temps = new List<ReadingWord>();
+	private List<ReadingWord> guessedWords = new List<ReadingWord>();
 	//Int variables
 	private static int wordCount = 0;
 	//Others
@@ -64,7 +64,7 @@ public class ReadingWordHolder : MonoBehaviour {
 		bool status = false;
 		foreach(ReadingWord word in readingWords){
 			if(word.name.Equals(currentTrainingWord.name)){
-				temps.Add(word);
+				guessedWords.Add(word);
                 RemoveReadingWord(word);
                 word.GetComponent<Button>().interactable = false;
                 word.GetComponent<Image>().color = Color.grey;

@@ -28,8 +28,8 @@ public class ReadingWordLoader : MonoBehaviour {
 	 * */
 	private void Awake (){
 		categoryName = CategoryLoader.SelectedCategoryName;
-		Sprite[] sprite = Resources.LoadAll<Sprite>(categoryName);
-		foreach(Sprite form in sprite){
+		Sprite[] sprites = Resources.LoadAll<Sprite>(categoryName);
+		foreach(Sprite form in sprites){
 			if(!form.name.Equals(categoryName)){
 				if(!form.name.Any(char.IsDigit)){
 					GameObject go = Instantiate(readingWordPrefab,this.gameObject.transform);

@@ -51,8 +51,8 @@ public class WritingWord : MonoBehaviour
                     if (charName.Equals("ا"))
                     {
                         Debug.Log("is aleph");
-                        string exceptionTarin = WordPointer.getexceptionWord(this.name);
-                        if (exceptionTarin != null) { 
+                        string exceptionWord = WordPointer.getexceptionWord(this.name);
+                        if (exceptionWord != null) { 
                             Debug.Log("it is exception word");
                             StringBuilder nameBuilders = new StringBuilder(characterss[i].ToString());
 					        nameBuilders.Append("3");

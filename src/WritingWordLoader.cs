@@ -32,22 +32,22 @@ public class WritingWordLoader : MonoBehaviour {
 	private void Awake (){
 		categoryName = CategoryLoader.SelectedCategoryName;
 		// Read Images From Resources folder
-		Sprite[] sprite = Resources.LoadAll<Sprite>(categoryName); // load all sprites of the category from resources
-		foreach(Sprite form in sprite){
+		Sprite[] sprites = Resources.LoadAll<Sprite>(categoryName); // load all sprites of the category from resources
+		foreach(Sprite form in sprites){
 			if(!form.name.Equals(categoryName)){
 				if(!form.name.Any(char.IsDigit)){
 					GameObject go = Instantiate(WritingWordPrefab,this.gameObject.transform);
 					WritingWord word = go.GetComponent<WritingWord>();
-					StringBuilder sb = new StringBuilder(categoryName);
-					sb.Append("/");
-					sb.Append(form.name);
-					AudioClip audioClip = Resources.Load<AudioClip>(sb.ToString()); //loading audio of selected word
-					StringBuilder sb1 = new StringBuilder(categoryName);
-					sb1.Append("/");
-					sb1.Append(form.name);
-					sb1.Append("22");
-					Sprite sprite1 = Resources.Load<Sprite>(sb1.ToString());
-					word.Initilize(form.name,sprite1,characterPrefab,audioClip);
+					StringBuilder audioNameBuilder = new StringBuilder(categoryName);
+					audioNameBuilder.Append("/");
+					audioNameBuilder.Append(form.name);
+					AudioClip audioClip = Resources.Load<AudioClip>(audioNameBuilder.ToString()); //loading audio of selected word
+					StringBuilder picNameBuilder = new StringBuilder(categoryName);
+					picNameBuilder.Append("/");
+					picNameBuilder.Append(form.name);
+					picNameBuilder.Append("22");
+					Sprite mainPic = Resources.Load<Sprite>(picNameBuilder.ToString());
+					word.Initilize(form.name,mainPic,characterPrefab,audioClip);
 					mWords.Add(word);
 				}
 			}

@@ -201,7 +201,7 @@ public class alphabetManager : MonoBehaviour {
             AlloffAlphabet[x] = Resources.Load<Sprite>("alphabet/" +characterPointer.myCaracterList[x].name);
 
         }
-        bool temp = true;
+        bool hasDigit = true;
 
        
         int i = 0;
@@ -210,16 +210,16 @@ public class alphabetManager : MonoBehaviour {
             try
             {
                 string AlphabetName = item.name;
-                temp = AlphabetName.Any(char.IsDigit);
+                hasDigit = AlphabetName.Any(char.IsDigit);
                 
             }
             catch
             {
                 
-                temp = true;
+                hasDigit = true;
             }
 
-            if (!temp)
+            if (!hasDigit)
             {
                 GameObject alphabet = Instantiate(alphaPrefabs, alphabetparent.transform);
                 alphabet.GetComponent<RectTransform>().localScale = new Vector3(1f, 1f);
